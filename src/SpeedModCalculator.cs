@@ -2,33 +2,14 @@ using System;
 
 namespace SpeedModCalculator
 {
-    class SpeedModCalculator
+    partial class SpeedModCalculator
     {
-        double desiredBPM;
-        double songBPM;
         string recommended;
         string alternate;
 
         public SpeedModCalculator()
         {
 
-        }
-
-        public SpeedModCalculator(double des, double song)
-        {
-            desiredBPM = des;
-            songBPM = song;
-            recommended = "0";
-            displayResults();
-        }
-
-        public string getRecommended()
-        {
-            return recommended;
-        }
-        public string getAlternate()
-        {
-            return alternate;
         }
 
         public void setDesired(double des)

@@ -1,6 +1,6 @@
 namespace SpeedModCalculator
 {
-    class SpeedModCalculator
+    partial class SpeedModCalculator
     {
         double desiredBPM;
         double songBPM;
