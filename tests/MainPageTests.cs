@@ -11,11 +11,10 @@ namespace SpeedModCalculator.Tests
 
         Page page;
 
-        Page start(string desiredSaved)
+        void start(string desiredSaved)
         {
             Preferences.Set("desiredSaved", desiredSaved);
             page = new App().MainPage;
-            return page;
         }
 
         void tap(params string[] names)
