@@ -15,8 +15,7 @@ namespace SpeedModCalculator
             InitializeComponent();
             On<iOS>().SetUseSafeArea(true);
 
-            string lastDesired = Xamarin.Essentials.Preferences.Get("desiredSaved", "500");
-            btnDesiredInput.Text = lastDesired;
+            btnDesiredInput.Text = Xamarin.Essentials.Preferences.Get("desiredSaved", "500");
 
         }
 
@@ -44,11 +43,8 @@ namespace SpeedModCalculator
                 double sValue =  Double.Parse(song);
                 SpeedModCalculator calculator = new SpeedModCalculator(dValue, sValue);
 
-                string rec = calculator.getRecommended();
-                string alt = calculator.getAlternate();
-
-                lblRecommended.Text = rec;
-                lblAlternate.Text = alt;
+                lblRecommended.Text = calculator.getRecommended();
+                lblAlternate.Text = calculator.getAlternate();
             }
         }
 

@@ -44,8 +44,7 @@ namespace SpeedModCalculator
             }
             else if(multiplier <= upperBounds[21])
             {
-                int i;
-                for(i = 0; i < 22; i++)
+                for(int i = 0; i < 22; i++)
                 {
                     if(multiplier <= upperBounds[i])
                     {
@@ -75,8 +74,7 @@ namespace SpeedModCalculator
             }
             else if (multiplier <= upperBounds[21])
             {
-                int i;
-                for (i = 0; i < 22; i++)
+                for (int i = 0; i < 22; i++)
                 {
                     if (multiplier <= upperBounds[i])
                     {

@@ -30,15 +30,13 @@ namespace SpeedModCalculator
 
         public double calcRecommended(double des, double song)
         {
-            double speedMod = 0;
-            speedMod = (des/song)*100;
+            double speedMod = (des/song)*100;
             return Math.Round(speedMod, 1);
         }
 
         public double calcAlternate(double recommended, double song)
         {
-            double alts = 0;
-            alts = (song * (recommended*0.01));
+            double alts = (song * (recommended*0.01));
             return Math.Round(alts, 1);
         }
 
