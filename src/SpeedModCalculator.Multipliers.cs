@@ -42,9 +42,9 @@ namespace SpeedModCalculator
                 rec = "Recommended:\nx0.25 (" + (0.25 * songBPM).ToString() + " BPM)";
                 return rec;
             }
-            else if(multiplier <= upperBounds[21])
+            else if(multiplier <= upperBounds[upperBounds.Length - 1])
             {
-                for(int i = 0; i < 22; i++)
+                for(int i = 0; i < upperBounds.Length; i++)
                 {
                     if(multiplier <= upperBounds[i])
                     {
@@ -72,9 +72,9 @@ namespace SpeedModCalculator
                 alt = "Alternate:\nx0.5 (" + (0.5 * songBPM).ToString() + " BPM)";
                 return alt;
             }
-            else if (multiplier <= upperBounds[21])
+            else if (multiplier <= upperBounds[upperBounds.Length - 1])
             {
-                for (int i = 0; i < 22; i++)
+                for (int i = 0; i < upperBounds.Length; i++)
                 {
                     if (multiplier <= upperBounds[i])
                     {
