@@ -39,9 +39,9 @@ namespace SpeedModCalculator
             }
             else
             {
-                double dValue = Double.Parse(desired);
-                double sValue =  Double.Parse(song);
-                SpeedModCalculator calculator = new SpeedModCalculator(dValue, sValue);
+                double desiredBPM = Double.Parse(desired);
+                double songBPM =  Double.Parse(song);
+                SpeedModCalculator calculator = new SpeedModCalculator(desiredBPM, songBPM);
 
                 lblRecommended.Text = calculator.getRecommended();
                 lblAlternate.Text = calculator.getAlternate();
